@@ -8,6 +8,6 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Interfaces
         /// <summary>
         /// Runs func and may repeat it, using the view manager for interaction with the user.
         /// </summary>
-        TResponse Execute<TResponse>(Func<TResponse> func, IViewManager viewManager);
+        TResponse Execute<TResponse>(Func<TResponse> func, IViewManager viewManager = null);
     }
 }

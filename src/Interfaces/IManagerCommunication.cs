@@ -7,6 +7,6 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Interfaces
         /// <summary>
         /// Sends a raw request string and returns the reply as TResponse.
         /// </summary>
-        TResponse SendRequest<TResponse>(string request, IViewManager viewManager) where TResponse : class;
+        TResponse SendRequest<TResponse>(string request, IViewManager viewManager = null) where TResponse : class;
     }
 }

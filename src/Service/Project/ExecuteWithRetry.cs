@@ -28,7 +28,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
         /// Up to three attempts, each with its own connect and disconnect. Only IOException and
         /// SocketException lead to another attempt. Any other exception returns default at once.
         /// </summary>
-        public TResponse? Execute<TResponse>(Func<TResponse?> func, IViewManager viewManager)
+        public TResponse? Execute<TResponse>(Func<TResponse?> func, IViewManager viewManager = null)
         {
             _log.StartMethod();
 

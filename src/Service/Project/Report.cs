@@ -4,7 +4,6 @@ using Resto.Front.Api.PolcardECRPaymentPluginPL.Interfaces;
 using Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Requests;
 using Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Responses;
 using Resto.Front.Api.UI;
-using Resto.Front.Api.Utils;
 
 namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
 {
