@@ -11,11 +11,13 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Responses
     /// </summary>
     internal abstract class PinPadResponse : IResponse
     {
+        private readonly string[] _fields;
+
         protected PinPadResponse(string message, ResponseType expected)
         {
             Message = message;
-            Fields = message.Trim('|').Split('|');
-            ResponseType = Fields[0].ParseCode<ResponseType>();
+            _fields = message.Trim('|').Split('|');
+            ResponseType = _fields[0].ParseCode<ResponseType>();
             if (ResponseType != expected)
             {
                 throw new InvalidOperationException($"Expected {expected}, got {message}");
@@ -26,11 +28,9 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Responses
 
         public string Message { get; }
 
-        protected string[] Fields { get; }
-
         /// <summary>
         /// The field at index, or an empty string when the message is shorter.
         /// </summary>
-        protected string Field(int index) => index < Fields.Length ? Fields[index] : string.Empty;
+        protected string Field(int index) => index < _fields.Length ? _fields[index] : string.Empty;
     }
 }
