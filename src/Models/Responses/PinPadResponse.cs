@@ -16,7 +16,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Responses
         protected PinPadResponse(string message, ResponseType expected)
         {
             Message = message;
-            _fields = message.Trim('|').Split('|');
+            _fields = SplitFields(message);
             ResponseType = _fields[0].ParseCode<ResponseType>();
             if (ResponseType != expected)
             {
@@ -27,6 +27,11 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Responses
         public ResponseType ResponseType { get; }
 
         public string Message { get; }
+
+        /// <summary>
+        /// "|id|a|b|" gives ["id", "a", "b"]: the one reading of a terminal message's fields.
+        /// </summary>
+        internal static string[] SplitFields(string message) => message.Trim('|').Split('|');
 
         /// <summary>
         /// The field at index, or an empty string when the message is shorter.

@@ -2,6 +2,7 @@ using System;
 using Resto.Front.Api.PolcardECRPaymentPluginPL.Enums;
 using Resto.Front.Api.PolcardECRPaymentPluginPL.Extension;
 using Resto.Front.Api.PolcardECRPaymentPluginPL.Interfaces;
+using Resto.Front.Api.PolcardECRPaymentPluginPL.Models.Responses;
 using Resto.Front.Api.UI;
 
 namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
@@ -32,7 +33,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
             while (true)
             {
                 var message = _connection.GetResponse();
-                var fields = message.Trim('|').Split('|');
+                var fields = PinPadResponse.SplitFields(message);
                 switch (fields[0].ParseCode<ResponseType>())
                 {
                     case ResponseType.PinPadDisplay:
