@@ -14,7 +14,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
         private readonly IConnection _connection;
         private readonly ILog _log;
 
-        const int MILISECOND_AWAIT = 500;
+        const int MILLISECOND_AWAIT = 500;
         const int MAX_COUNTER = 3;
 
         public ExecuteWithRetry(IPluginContextWrapper pluginContextWrapper,
@@ -33,7 +33,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
             _log.StartMethod();
 
             int counter = 0;
-            string massage = string.Empty;
+            string message = string.Empty;
             do
             {
                 try
@@ -53,7 +53,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
                     // previous text, which starts empty.
                     if (exception.SocketErrorCode == SocketError.TimedOut)
                     {
-                        massage = exception.Message;
+                        message = exception.Message;
                     }
 
                     _log.DebugError(exception);
@@ -74,12 +74,12 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
 
                 if (viewManager != null)
                 {
-                    viewManager.ChangeProgressBarMessage($"{Language.TerminalBusy} {massage}");
+                    viewManager.ChangeProgressBarMessage($"{Language.TerminalBusy} {message}");
                 }
 
                 _log.DebugInfo($"Attempt {counter}: The terminal is busy. We are reattempting your operation. Please wait a moment.");
                 // The wait grows linearly: 500, 1000 and 1500 ms after attempts one to three.
-                Thread.Sleep(MILISECOND_AWAIT * counter);
+                Thread.Sleep(MILLISECOND_AWAIT * counter);
 
             } while (counter < MAX_COUNTER);
 
