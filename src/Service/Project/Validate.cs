@@ -59,7 +59,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
                 {
                     // Properties marked with NullableAttribute may be empty; they are only logged
                     // as a warning and never fail validation.
-                    if (prop.CustomAttributes.Any(a => a.AttributeType.Name == "NullableAttribute"))
+                    if (prop.CustomAttributes.Any(a => a.AttributeType.Name == GlobalConst.ConfigAttribute))
                     {
                         _log.DebugWarn($"{propName} {_logNullMessage}");
                         continue;
