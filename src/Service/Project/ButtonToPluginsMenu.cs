@@ -48,8 +48,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
             _log.StartMethod();
             // The hello request goes through the same retry path as the reports, so a busy
             // terminal is retried rather than failing at once.
-            var ecrHelloRequest = EcrHelloExtended.Create(false);
-            var request = ecrHelloRequest.ToString();
+            var request = EcrHelloExtended.Create(false).ToString();
 
             _executeWithRetry
                 .Execute(()=>

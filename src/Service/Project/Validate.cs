@@ -115,8 +115,7 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
             error = string.Empty;
             // The hello request goes through the retry wrapper; a null response after retrying is
             // treated as no connection.
-            var requestHello = EcrHelloExtended.Create(false);
-            string request = requestHello.ToString();
+            string request = EcrHelloExtended.Create(false).ToString();
             var response = _executeWithRetry.Execute(() => _communication.SendRequest<PosHelloResponse>(request));
             if (response == null)
             {
