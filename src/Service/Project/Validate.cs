@@ -92,16 +92,9 @@ namespace Resto.Front.Api.PolcardECRPaymentPluginPL.Service.Project
             // string is empty.
             error = CheckStringSetting();
 
-            var isValid = true;
-           
             _log.DebugInfo($"_settingsProvider is :", _settingsProvider);
 
-            if (!string.IsNullOrEmpty(error))
-            {
-                isValid = false;
-            }
-
-            return isValid;
+            return string.IsNullOrEmpty(error);
         }
 
         /// <summary>
